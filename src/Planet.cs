@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class Planet : MonoBehaviour {
+
+	public float mass;
+	GameObject player;
     
 	void Start ()
 	{

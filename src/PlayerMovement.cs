@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class PlayerMovement : MonoBehaviour {
 
+	public float rocketForce, rotForce;
+	public ParticleSystem rocketFire;
+	Rigidbody2D rigid;
+
 	public PlayerMovement(){
 		rocketForce = 10.0f;
 		rotForce = 1.0f;

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class ProjectilePath : MonoBehaviour {
 
+	Rigidbody2D rigid;
+	GameObject[] circles;
+
 	void Start () 
 	{
         rigid = GameObject.Find("Player").GetComponent<Rigidbody2D>();

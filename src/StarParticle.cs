@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class StarParticle : MonoBehaviour {
 
+    public float starRange, zRange;
+    Camera mainCam;
+
     public StarParticle()
     {
         starRange = 1000.0f;//sets the square region in wwhich stars can spawn

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class StarSpawner : MonoBehaviour {
 
+    public float starRange, zRange;
+    Camera mainCam;
+
     public StarSpawner()
     {
         starRange = 1000.0f;
