@@ -83,9 +83,9 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float drag, angularVelocity;
+        public float drag;
         Vector2 force;
-        float torque;
+        float torque, angularVelocity;
 
         public void AddForce(Vector2 force) { this.force += force; }
         public void AddTorque(float torque) { this.torque += torque; }
