@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CameraMovement : MonoBehaviour
+public class CameraMovement : MonoBehaviour
 {
 	public float zoomAmount;
 	GameObject player;

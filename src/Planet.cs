@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Planet : MonoBehaviour {
+public class Planet : MonoBehaviour {
 
 	public float mass;
 	GameObject player;

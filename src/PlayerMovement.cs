@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class PlayerMovement : MonoBehaviour {
+public class PlayerMovement : MonoBehaviour {
 
 	public float rocketForce, rotForce;
 	public ParticleSystem rocketFire;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class ProjectilePath : MonoBehaviour {
+public class ProjectilePath : MonoBehaviour {
 
 	Rigidbody2D rigid;
 	GameObject[] circles;

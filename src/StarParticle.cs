@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class StarParticle : MonoBehaviour {
+public class StarParticle : MonoBehaviour {
 
     public float starRange, zRange;
     Camera mainCam;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class StarSpawner : MonoBehaviour {
+public class StarSpawner : MonoBehaviour {
 
     public float starRange, zRange;
     Camera mainCam;
