@@ -16,7 +16,7 @@ public class Planet : MonoBehaviour {
 
 	{
         //gets differnce in position between player and plane
-        Vector2 dif = new Vector3(transform.position.x - player.transform.position.x, transform.position.y - player.transform.position.y);
+        Vector2 dif = new Vector2(transform.position.x - player.transform.position.x, transform.position.y - player.transform.position.y);
         //adds force to player inversely propotional to the square distance between them
         player.GetComponent<Rigidbody2D>().AddForce(dif.normalized * mass / dif.sqrMagnitude);
         Debug.DrawRay(player.transform.position,dif);
