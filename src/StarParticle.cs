@@ -24,13 +24,13 @@ public class StarParticle : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        Vector2 temp = new Vector2(transform.position.x, transform.position.y);
+        Vector2 position = new Vector2(transform.position.x, transform.position.y);
         float xCam = mainCam.transform.position.x;
         float yCam = mainCam.transform.position.y;
-        Vector2 temp2 = temp - new Vector2(xCam, yCam);
+        Vector2 offset = position - new Vector2(xCam, yCam);
         // The check is circular (radius starRange) while respawn fills a square, so corner stars
         // respawn again at once.
-        if (temp2.magnitude > starRange)//if the object is outside of the the spawn and render region move the star back in range
+        if (offset.magnitude > starRange)//if the object is outside of the the spawn and render region move the star back in range
         {
             // Hidden while being moved so the star does not flash at an intermediate spot.
             transform.localScale = new Vector3(0.0f, 0.0f, 0.0f);
